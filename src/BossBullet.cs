@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Fires one shot along this object's forward axis each time the reload interval passes.
+/// </summary>
+public class BossBullet : MonoBehaviour
+{
+   
+    public GameObject Bullet;
+    public Transform muzzle;
+    public float speed = 1000;
+    public float reload = 2;
+    float timer;
+    bool fire;
+
+    /// <summary>
+    /// The lowercase name means Unity never calls this as Start.
+    /// </summary>
+    void start()
+    {
+      
+    }
+    void Update()
+    {
+
+        if (fire)
+        {
+           
+            
+          
+            GameObject q = Instantiate(Bullet);
+
+            Vector3 f = gameObject.transform.forward * speed;
+
+            q.GetComponent<Rigidbody>().AddForce(f);
+
+            // The muzzle position is set after the force is applied; the impulse still applies at
+            // the next physics step.
+            q.transform.position = muzzle.position;
+
+            fire = false;
+            // Resetting here means each reload interval is counted from the moment of the shot.
+            timer = 0;
+
+            
+        }
+
+            if(!fire)
+            {
+                timer += Time.deltaTime;
+            }
+          
+
+            if(timer >= reload)
+            {
+                fire = true;
+            }
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Removed on hitting the player or the floor, or when the shared boss health runs out.
+/// </summary>
+public class LastBossBullet : MonoBehaviour
+{
+    void OnCollisionEnter(Collision collider)
+    {
+        if (collider.gameObject.tag == "Player")
+        {
+            Destroy(gameObject);
+        }
+
+        if (collider.gameObject.tag == "Floor")
+        {
+            Destroy(gameObject);
+        }
+    }
+
+  
+    private void Update()
+    {
+        // Needs a Count instance in the scene.
+        if (Count.Instance.CHP <= 0)
+        {
+            Destroy(gameObject);
+        }
+    }
+}

@@ -14,10 +14,7 @@ public class BossBullet : MonoBehaviour
     float timer;
     bool fire;
 
-    /// <summary>
-    /// The lowercase name means Unity never calls this as Start.
-    /// </summary>
-    void start()
+    void Start()
     {
       
     }

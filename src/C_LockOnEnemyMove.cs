@@ -115,9 +115,7 @@ public class C_LockOnEnemyMove : MonoBehaviour
         }
         if (timer <= 0)
         {
-            // Reloads to 50, not maxZandan, so every magazine after the first is larger than the
-            // opening 30.
-            zandan = 50;
+            zandan = maxZandan;
             fire = true;
         }
     }

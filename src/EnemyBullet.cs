@@ -17,7 +17,7 @@ public class EnemyBullet : MonoBehaviour
     /// </summary>
     bool fire = true;
 
-    void start()
+    void Start()
     {
         timer = 0;
     }

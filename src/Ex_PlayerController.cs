@@ -26,10 +26,7 @@ public class Ex_PlayerController : MonoBehaviour
     bool Interval;
     bool fire = true;
 
-    /// <summary>
-    /// Lowercase, so Unity never calls this; timeScale is not reset here.
-    /// </summary>
-    void start()
+    void Start()
     {
         Time.timeScale = 1;
         ReloadText.SetActive(false);

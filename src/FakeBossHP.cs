@@ -6,10 +6,6 @@ using UnityEngine.UI;
 /// </summary>
 public class FakeBossHP : MonoBehaviour
 {
-    /// <summary>
-    /// Initialised here to 1500 because Strat is not a Unity message and is never called by the
-    /// engine.
-    /// </summary>
     float HP = 1500;
     public float maxHP = 1500;
     float damage = 10;
@@ -19,7 +15,7 @@ public class FakeBossHP : MonoBehaviour
     public Text HPText;
     public GameObject ClearCanvas;
 
-    void Strat()
+    void Start()
     {
         HP = maxHP;
         ClearCanvas.SetActive(false);

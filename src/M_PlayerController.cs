@@ -18,10 +18,7 @@ public class M_PlayerController : MonoBehaviour
     float timer;
     bool fire = true;
 
-    /// <summary>
-    /// Lowercase, so Unity never calls it; the field initialisers supply the starting state.
-    /// </summary>
-    void start()
+    void Start()
     {
         ReloadText.SetActive(false);
         zandan = 10;

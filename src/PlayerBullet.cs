@@ -18,10 +18,7 @@ public class PlayerBullet : MonoBehaviour
     public Text ReloadText1;
     public Text Zandan;
 
-    /// <summary>
-    /// Lowercase name, so Unity does not call this as the Start message and zandan begins at 0.
-    /// </summary>
-    private void start()
+    private void Start()
     {
         ReloadText.SetActive(false);
         zandan = maxZandan;

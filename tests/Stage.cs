@@ -16,4 +16,22 @@ public abstract class Stage
     protected static GameObject Thing(string name, string tag = "Untagged") => new GameObject(name) { tag = tag };
 
     protected static Text Label(string name = "Text") => Thing(name).AddComponent<Text>();
+
+    // A bullet template held outside the scene, as a prefab is.
+    protected static GameObject BulletPrefab(string tag = "Untagged")
+    {
+        GameObject bullet = Host.Prefab("Bullet");
+        bullet.tag = tag;
+        bullet.AddComponent<Rigidbody>();
+        return bullet;
+    }
+
+    protected static void Click()
+    {
+        Input.SetMouseButton(0, true);
+        Host.Frame();
+        Input.SetMouseButton(0, false);
+    }
+
+    protected static int Copies(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 }

@@ -34,4 +34,9 @@ public abstract class Stage
     }
 
     protected static int Copies(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
+
+    protected static void Hit(GameObject target, string tag) => Host.Touch(target, Thing(tag, tag));
+
+    protected static void Close(Vector3 expected, Vector3 actual) =>
+        Assert.True((expected - actual).magnitude < 1e-3f, $"expected {expected}, got {actual}");
 }

@@ -46,12 +46,13 @@ namespace UnityEngine
             if (obj is not null) Host.doomed.Add(obj);
         }
 
-        // As in Unity, a destroyed object compares equal to null.
-        public static bool operator ==(Object a, Object b) =>
-            a is null || a.destroyed ? b is null || b.destroyed : ReferenceEquals(a, b);
+        // As in Unity, a destroyed object, or a component of one, compares equal to null.
+        public static bool operator ==(Object a, Object b) => Gone(a) ? Gone(b) : ReferenceEquals(a, b);
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object other) => ReferenceEquals(this, other);
         public override int GetHashCode() => base.GetHashCode();
+
+        static bool Gone(Object o) => o is null || o.destroyed || o is Component c && c.gameObject is GameObject g && g.destroyed;
     }
 
     public class Component : Object

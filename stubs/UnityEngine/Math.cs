@@ -138,6 +138,5 @@ namespace UnityEngine
         public static bool operator !=(Color a, Color b) => !(a == b);
         public override bool Equals(object other) => other is Color c && this == c;
         public override int GetHashCode() => HashCode.Combine(r, g, b, a);
-        public override string ToString() => this == green ? "green" : this == yellow ? "yellow" : this == red ? "red" : $"RGBA({r}, {g}, {b}, {a})";
     }
 }

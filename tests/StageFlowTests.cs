@@ -59,14 +59,8 @@ public class StageFlowTests : Stage
         (wave.MEnemy, wave.Wall, wave.Timer) = (blue, Thing("Wall"), Thing("Timer"));
         (wave.PlusEnemyCanvas, wave.PlusEnemy) = (Thing("PlusCanvas"), Thing("PlusEnemy"));
         Host.Frame();
-        GameObject[] enemies = GameObject.FindGameObjectsWithTag("MEnemy");
+        GameObject[] enemies = SpawnedInBox(5);
         int spawned = enemies.Length;
-        Assert.InRange(spawned, 80, 99);
-        foreach (GameObject enemy in enemies)
-        {
-            Vector3 at = enemy.transform.position;
-            Assert.True(at.x >= -50 && at.x < 50 && at.y >= 1 && at.y < 5 && at.z >= -40 && at.z < 40, at.ToString());
-        }
         Assert.Equal($"BlueEnemy 残り  {spawned}/{spawned}", wave.GetComponent<Text>().text);
         Assert.False(wave.PlusEnemy.activeSelf);
 
@@ -89,13 +83,20 @@ public class StageFlowTests : Stage
         blue.tag = "MEnemy";
         Thing("Pop").AddComponent<MEnemyPop>().MEnemy = blue;
         Host.Frame();
+        SpawnedInBox(10);
+    }
+
+    // 80 to 99 MEnemy copies, each with x in [-50, 50), y in [1, top) and z in [-40, 40).
+    static GameObject[] SpawnedInBox(int top)
+    {
         GameObject[] enemies = GameObject.FindGameObjectsWithTag("MEnemy");
         Assert.InRange(enemies.Length, 80, 99);
         foreach (GameObject enemy in enemies)
         {
             Vector3 at = enemy.transform.position;
-            Assert.True(at.x >= -50 && at.x < 50 && at.y >= 1 && at.y < 10 && at.z >= -40 && at.z < 40, at.ToString());
+            Assert.True(at.x >= -50 && at.x < 50 && at.y >= 1 && at.y < top && at.z >= -40 && at.z < 40, at.ToString());
         }
+        return enemies;
     }
 
     // J10: the countdown text runs down and then hides its canvas; the clear sequence hides the

@@ -78,7 +78,7 @@ public class Ex_PlayerController : MonoBehaviour
 
         // A click on the same frame as an auto shot fires a second bullet, so ammo can drop by two
         // in one frame.
-        if (Input.GetMouseButtonDown(0) && fire)
+        if (Input.GetMouseButtonDown(0) && zandan > 0)
         {
 
 

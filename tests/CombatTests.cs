@@ -5,7 +5,7 @@ using Xunit;
 
 public class CombatTests : Stage
 {
-    // J1: raw axes move the player relative to the camera, which keeps its offset, orbits with
+    // Raw axes move the player relative to the camera, which keeps its offset, orbits with
     // the right button and tilts with space; the player faces the cursor under the mouse.
     [Fact]
     public void PlayerMovesWithTheCameraAndFacesTheCursor()
@@ -49,7 +49,7 @@ public class CombatTests : Stage
         Close(before * Quaternion.Euler(-20, 0, 0) * Vector3.forward, camera.transform.forward);
     }
 
-    // J2: a click fires from the muzzle along the gun's forward; the magazine empties, reloads
+    // A click fires from the muzzle along the gun's forward; the magazine empties, reloads
     // and refills; a player bullet vanishes on its first contact.
     [Fact]
     public void PlayerGunFiresReloadsAndBulletsVanish()
@@ -130,7 +130,7 @@ public class CombatTests : Stage
         Assert.Equal($"残り弾数　{50 - fired}", gun.Zandan.text);
     }
 
-    // J3: the lock-on enemy fires bursts 0.2 s apart and, after its reload, a full magazine again.
+    // The lock-on enemy fires bursts 0.2 s apart and, after its reload, a full magazine again.
     [Fact]
     public void LockOnEnemyFiresBurstsAndReloadsItsMagazine()
     {
@@ -197,7 +197,7 @@ public class CombatTests : Stage
         Assert.True(kept == null && last == null);
     }
 
-    // J4: chasers head for the Player-tagged object at their speed and face it; MEnemyMove and
+    // Chasers head for the Player-tagged object at their speed and face it; MEnemyMove and
     // EnemyDestroy objects vanish on touching the player, and only the player.
     [Fact]
     public void EnemiesChaseThePlayerAndSomeVanishOnTouch()
@@ -227,7 +227,7 @@ public class CombatTests : Stage
         Assert.False(chasers[0] == null);
     }
 
-    // J5: hits lower the eased HP text through the colour bands (exactly half is yellow, exactly
+    // Hits lower the eased HP text through the colour bands (exactly half is yellow, exactly
     // 0.3 red); FieldDamage drains while touching; at zero the game is over.
     [Fact]
     public void PlayerHealthFallsToGameOver()
@@ -320,7 +320,7 @@ public class CombatTests : Stage
         return c.HPText.text;
     }
 
-    // J6: AttackBullet hits cost the castle damage, clamped at zero; the eased text changes
+    // AttackBullet hits cost the castle damage, clamped at zero; the eased text changes
     // colour; at zero the game is over.
     [Fact]
     public void CastleFallsToAttackBullets()
@@ -347,7 +347,7 @@ public class CombatTests : Stage
         Assert.Equal(0, Time.timeScale);
     }
 
-    // J7: the fake boss hides its clear canvas when the fight starts; hits lower both sliders
+    // The fake boss hides its clear canvas when the fight starts; hits lower both sliders
     // from maxHP and at zero the clear canvas shows and time stops.
     [Fact]
     public void FakeBossFallsToHits()
@@ -456,7 +456,7 @@ public class CombatTests : Stage
         }
     }
 
-    // J13: while the player touches the boundary the warning shows and its text blinks every
+    // While the player touches the boundary the warning shows and its text blinks every
     // 0.8 s; it hides when the player leaves.
     [Fact]
     public void AreaLimitWarnsWhileThePlayerTouches()

@@ -8,7 +8,7 @@ using Xunit;
 
 public class StageFlowTests : Stage
 {
-    // J8: the stage Timer counts 180 s down as F2 text, stops at 0.00 and shows the clear canvas.
+    // The stage Timer counts 180 s down as F2 text, stops at 0.00 and shows the clear canvas.
     [Fact]
     public void StageTimerRunsOutIntoTheClear()
     {
@@ -46,7 +46,7 @@ public class StageFlowTests : Stage
         Assert.Equal(0, Time.timeScale);
     }
 
-    // J9: 80 to 99 blue enemies are spawned in the stage's box and counted down as they go;
+    // 80 to 99 blue enemies are spawned in the stage's box and counted down as they go;
     // when none is left the wall and the timer go and the extra enemies show.
     [Fact]
     public void BlueWaveCountsDownAndOpensTheWall()
@@ -99,7 +99,7 @@ public class StageFlowTests : Stage
         return enemies;
     }
 
-    // J10: the countdown text runs down and then hides its canvas; the clear sequence hides the
+    // The countdown text runs down and then hides its canvas; the clear sequence hides the
     // mission at 5 s, shows the clear at 8 s and the button at 13 s.
     [Fact]
     public void CountdownAndClearSequenceRunOnTime()
@@ -161,7 +161,7 @@ public class StageFlowTests : Stage
         Assert.Equal("Challenge", Host.Scene);
     }
 
-    // J11: a clear button counts its clear and loads the menu, which lifts the next mode's cover.
+    // A clear button counts its clear and loads the menu, which lifts the next mode's cover.
     [Fact]
     public void EasyClearUnlocksNormal()
     {
@@ -265,7 +265,7 @@ public class StageFlowTests : Stage
         Assert.True(first.SSButton.activeSelf);
     }
 
-    // J12: buttons load their scene with time running again, or swap canvases; Exit quits.
+    // Buttons load their scene with time running again, or swap canvases; Exit quits.
     [Fact]
     public void MenuButtonsSwapCanvasesLoadScenesAndQuit()
     {

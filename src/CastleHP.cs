@@ -37,7 +37,7 @@ public class CastleHP : MonoBehaviour
 
             // The colour follows the displayed value, not the real one: above half is green, above
             // 30% is yellow, otherwise red.
-            float CastleHPpercent = (float)displayCastleHP / (float)maxHP;
+            float CastleHPpercent = (float)displayCastleHP / maxHP;
 
             if(CastleHPpercent > 0.5f)
             {

@@ -45,7 +45,7 @@ public class PlayerBullet : MonoBehaviour
             if (Input.GetMouseButtonDown(0)&& fire)
             {
                 //オブジェクト生成
-                    GameObject bullet = Instantiate(Bullet) as GameObject;
+                    GameObject bullet = Instantiate(Bullet);
                     // Force follows this object's forward, not the muzzle's direction.
                     Vector3 force = this.gameObject.transform.forward * speed;
                     bullet.GetComponent<Rigidbody>().AddForce(force);

@@ -23,9 +23,9 @@ public class BoosterPack : MonoBehaviour
         if (timer == 0 && fire)
         {
           
-            GameObject q = Instantiate(Bullet);
+            GameObject bullet = Instantiate(Bullet);
 
-            q.transform.position = point.position;
+            bullet.transform.position = point.position;
 
             // Counts down from Reload; at 60 that is one spawn per minute.
             timer = Reload;

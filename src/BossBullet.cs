@@ -26,15 +26,15 @@ public class BossBullet : MonoBehaviour
            
             
           
-            GameObject q = Instantiate(Bullet);
+            GameObject bullet = Instantiate(Bullet);
 
-            Vector3 f = gameObject.transform.forward * speed;
+            Vector3 force = gameObject.transform.forward * speed;
 
-            q.GetComponent<Rigidbody>().AddForce(f);
+            bullet.GetComponent<Rigidbody>().AddForce(force);
 
             // The muzzle position is set after the force is applied; the impulse still applies at
             // the next physics step.
-            q.transform.position = muzzle.position;
+            bullet.transform.position = muzzle.position;
 
             fire = false;
             // Resetting here means each reload interval is counted from the moment of the shot.

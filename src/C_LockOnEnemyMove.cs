@@ -77,13 +77,13 @@ public class C_LockOnEnemyMove : MonoBehaviour
         if (fire && Interval)
         {
 
-            GameObject z = Instantiate(Bullet);
-            Vector3 f = gameObject.transform.forward * Speed;
+            GameObject bullet = Instantiate(Bullet);
+            Vector3 force = gameObject.transform.forward * Speed;
 
-            z.GetComponent<Rigidbody>().AddForce(f);
+            bullet.GetComponent<Rigidbody>().AddForce(force);
 
 
-            z.transform.position = Point.position;
+            bullet.transform.position = Point.position;
 
             zandan -= 1;
 

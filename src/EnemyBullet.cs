@@ -30,13 +30,13 @@ public class EnemyBullet : MonoBehaviour
         {
            
           
-            GameObject q = Instantiate(Bullet);
+            GameObject bullet = Instantiate(Bullet);
 
-            Vector3 f = gameObject.transform.forward * speed;
+            Vector3 force = gameObject.transform.forward * speed;
 
-            q.GetComponent<Rigidbody>().AddForce(f);
+            bullet.GetComponent<Rigidbody>().AddForce(force);
 
-            q.transform.position = muzzle.position;
+            bullet.transform.position = muzzle.position;
 
             fire = false;
             timer = 0;

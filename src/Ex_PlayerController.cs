@@ -51,13 +51,13 @@ public class Ex_PlayerController : MonoBehaviour
         {
 
 
-            GameObject q = Instantiate(Bullet);
+            GameObject bullet = Instantiate(Bullet);
 
-            Vector3 f = gameObject.transform.forward * speed;
+            Vector3 force = gameObject.transform.forward * speed;
 
-            q.GetComponent<Rigidbody>().AddForce(f);
+            bullet.GetComponent<Rigidbody>().AddForce(force);
 
-            q.transform.position = muzzle.position;
+            bullet.transform.position = muzzle.position;
 
             zandan -= 1;
 
@@ -82,13 +82,13 @@ public class Ex_PlayerController : MonoBehaviour
         {
 
 
-            GameObject q = Instantiate(Bullet);
+            GameObject bullet = Instantiate(Bullet);
 
-            Vector3 f = gameObject.transform.forward * speed;
+            Vector3 force = gameObject.transform.forward * speed;
 
-            q.GetComponent<Rigidbody>().AddForce(f);
+            bullet.GetComponent<Rigidbody>().AddForce(force);
 
-            q.transform.position = muzzle.position;
+            bullet.transform.position = muzzle.position;
 
             zandan -= 1;
 

@@ -37,7 +37,7 @@ public class BulletScript : MonoBehaviour
   
     private void Update()
     {
-        // Reads the shared boss health each frame; needs a Count instance in the scene.
+        // Reads the shared boss health each frame.
         if (Count.Instance.CHP <= 0)
         {
             Destroy(gameObject);

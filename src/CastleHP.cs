@@ -28,8 +28,8 @@ public class CastleHP : MonoBehaviour
        
    if (displayCastleHP != HP) 
             {
-                // The int cast truncates each eased step: from 500 toward 490, 1% of 10 is 0.1, so
-                // it stays at 500. The readout can lag well behind the real health.
+                // The int cast truncates each eased step: from 500 toward 490, 1% of 10 gives 499.9,
+                // shown as 499, so the readout falls at least one point a frame.
                 displayCastleHP = (int)Mathf.Lerp(displayCastleHP, HP, 0.01f);
             }
 

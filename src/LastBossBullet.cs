@@ -21,7 +21,7 @@ public class LastBossBullet : MonoBehaviour
   
     private void Update()
     {
-        // Needs a Count instance in the scene.
+        // Reads the shared boss health each frame.
         if (Count.Instance.CHP <= 0)
         {
             Destroy(gameObject);

@@ -29,7 +29,7 @@ public class PlayerHP : MonoBehaviour
     {
         if (displayHP != HP)
         {
-            // Unlike the other health scripts this eases either way, with 1% of the gap per frame
+            // Unlike M_PlayerHP and C_PlayerHP this eases either way, with 1% of the gap per frame
             // and truncated to an int.
             displayHP = (int)Mathf.Lerp(displayHP, HP, 0.01f);
         }
